@@ -1,0 +1,4 @@
+namespace Ixtetor.Galralin.ApiKeyAuthorization.Shared
+{
+    public record DownloadTokenResultDto(string Token);
+}
